@@ -5,19 +5,15 @@ using System.Windows;
 
 namespace ChaoEvolutionDemo
 {
-	public enum StatType
-	{
-		Random,
-		Swim,
-		Fly,
-		Run,
-		Power
-	}
-
+	/// <summary>
+	/// Members are declared colour by colour, in the same order as the buttons on the page; since
+	/// no values are set explicitly, inserting or reordering members changes the numeric value of
+	/// every later member.
+	/// </summary>
 	public enum Animal
 	{
-		Sa1YellowPenguin,
 		Sa1YellowSeal,
+		Sa1YellowPenguin,
 		Sa1YellowOtter,
 		Sa2YellowPenguin,
 		Sa2YellowSeal,
@@ -55,7 +51,18 @@ namespace ChaoEvolutionDemo
 		Sa2GoldPhoenix,
 		Sa2BlackHalfFish,
 		Sa2BlackSkeletonDog,
-		Sa2BlackBat
+		Sa2BlackBat,
+	}
+	/// <summary>
+	/// Random follows the four concrete stats, so it holds the highest value.
+	/// </summary>
+	public enum StatType
+	{
+		Swim,
+		Fly,
+		Run,
+		Power,
+		Random,
 	}
 
 	/// <summary>
