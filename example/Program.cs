@@ -1,5 +1,6 @@
 // Plays the Silverlight plug-in's part on the console: it creates App, raises Startup, prints the
-// page, then clicks the page's buttons by name, one a line from standard input, and raises Exit.
+// page, then reads lines from standard input until it ends, and raises Exit. A line is a button's
+// x:Name, which clicks it, or txtName=value, which types value into that TextBox.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,13 +18,27 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			var button = app.RootVisual.FindName(line) as Button;
-			if (button == null)
+			int equals = line.IndexOf('=');
+			string name = equals < 0 ? line : line.Substring(0, equals);
+			object element = app.RootVisual.FindName(name);
+			if (equals >= 0 && element is TextBox box)
 			{
-				Console.WriteLine("There is no button named " + line + " on the page.");
+				box.Text = line.Substring(equals + 1);
+			}
+			else if (equals < 0 && element is Button button)
+			{
+				if (!button.IsEnabled)
+				{
+					Console.WriteLine(name + " is disabled.");
+					continue;
+				}
+				button.OnClick();
+			}
+			else
+			{
+				Console.WriteLine("There is no " + (equals < 0 ? "button" : "text box") + " named " + name + " on the page.");
 				continue;
 			}
-			button.OnClick();
 			Print(app.RootVisual);
 		}
 		app.RaiseExit();
@@ -46,7 +61,9 @@ public static class Program
 				? new[] { string.Join("  ", panel.Children.SelectMany(Lines)) }
 				: panel.Children.SelectMany(Lines);
 		}
-		if (element is Button button) { return new[] { "[" + button.Name + "] " + button.Content }; }
+		if (element is Button button) { return new[] { "[" + button.Name + "] " + button.Content + (button.IsEnabled ? "" : " (disabled)") }; }
+		if (element is TextBlock block) { return new[] { block.Text }; }
+		if (element is TextBox box) { return new[] { box.Name + "=" + box.Text }; }
 		return Enumerable.Empty<string>();
 	}
 }

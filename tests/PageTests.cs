@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Controls;
 using ChaoEvolutionDemo;
 using Xunit;
@@ -22,6 +23,15 @@ public class PageTests
 	{
 		for (int i = 0; i < times; i++) { ((Button)page.FindName(name)).OnClick(); }
 	}
+
+	private void Type(string name, string text)
+	{
+		((TextBox)page.FindName(name)).Text = text;
+	}
+
+	private string StatusText => ((StackPanel)page.Content).Children.OfType<TextBlock>().Single().Text;
+
+	private bool IsEnabled(string name) => ((Button)page.FindName(name)).IsEnabled;
 
 	[Fact]
 	public void StartupShowsMainPageWithNewChild()
@@ -104,5 +114,41 @@ public class PageTests
 		}
 
 		Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application a 'quoted' fault", output.ToString());
+	}
+
+	[Fact]
+	public void PageShowsStatusAsItChanges()
+	{
+		Click("btnYellow1Seal", 2);
+		Assert.Equal("This chao is currently a child. If you do not give it any additional animals or Chaos Drives, then it will evolve into a Normal type. The chao has reincarnated 0 times.", StatusText);
+
+		Click("btnEvolve");
+		Assert.Equal("This chao is currently an adult Normal type. For its second evolution, it is completely balanced as a pure Normal type. The chao has reincarnated 0 times.", StatusText);
+	}
+
+	[Fact]
+	public void TypedValuesReachTheChaoWhenTheyConvert()
+	{
+		Type("txtSwimFly", "0.5");
+		Assert.Contains("evolve into a Fly type.", StatusText);
+
+		Type("txtSwimFly", "2");
+		Type("txtSwimFly", "");
+		Assert.Equal(0.5M, Chao.SwimFly);
+
+		Type("txtSwimBar", "50");
+		Assert.Equal(50, Chao.SwimBar);
+	}
+
+	[Fact]
+	public void EvolveIsEnabledForChildAndReincarnateForAdult()
+	{
+		Assert.True(IsEnabled("btnEvolve"));
+		Assert.False(IsEnabled("btnReincarnate"));
+
+		Click("btnEvolve");
+
+		Assert.False(IsEnabled("btnEvolve"));
+		Assert.True(IsEnabled("btnReincarnate"));
 	}
 }

@@ -2,9 +2,12 @@
 // markup code and the host in example/ call. It is not Silverlight and renders nothing.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Data;
 using System.Windows.Threading;
 using System.Xml.Linq;
 
@@ -101,6 +104,18 @@ namespace System.Windows
 					continue;
 				}
 				PropertyInfo property = target.GetType().GetProperty(attribute.Name.LocalName);
+				if (attribute.Value.StartsWith("{Binding "))
+				{
+					// {Binding Path} or {Binding Path, Mode=TwoWay}
+					string[] parts = attribute.Value.Substring("{Binding ".Length).TrimEnd('}').Split(',');
+					var binding = new Binding(parts[0].Trim());
+					foreach (string[] setting in parts.Skip(1).Select(part => part.Split('=')))
+					{
+						if (setting[0].Trim() == "Mode") { binding.Mode = Enum.Parse<BindingMode>(setting[1].Trim()); }
+					}
+					((FrameworkElement)target).bindings[property.Name] = binding;
+					continue;
+				}
 				property.SetValue(target, property.PropertyType.IsEnum
 					? Enum.Parse(property.PropertyType, attribute.Value)
 					: Convert.ChangeType(attribute.Value, property.PropertyType, CultureInfo.InvariantCulture));
@@ -112,7 +127,8 @@ namespace System.Windows
 				Type type = typeof(Application).Assembly.GetType("System.Windows.Controls." + childElement.Name.LocalName, true);
 				var child = (FrameworkElement)Activator.CreateInstance(type);
 				Build(childElement, child, nameScope);
-				((FrameworkElement)target).AddChild(child);
+				child.Parent = (FrameworkElement)target;
+				child.Parent.AddChild(child);
 			}
 		}
 	}
@@ -120,9 +136,28 @@ namespace System.Windows
 	public class FrameworkElement
 	{
 		internal readonly Dictionary<string, object> names = new Dictionary<string, object>();
+		// Each bound property of this element, by name, and the binding that sets it.
+		internal readonly Dictionary<string, Binding> bindings = new Dictionary<string, Binding>();
+		private object dataContext;
+		private INotifyPropertyChanged source;
+		private bool updatingTarget;
 
 		public string Name { get; set; }
-		public object DataContext { get; set; }
+		public FrameworkElement Parent { get; internal set; }
+
+		/// <summary>
+		/// Inherited from the parents unless set here; setting it sets this element's bound
+		/// properties, and those of the children that inherit it, from the new one.
+		/// </summary>
+		public object DataContext
+		{
+			get { return dataContext ?? Parent?.DataContext; }
+			set
+			{
+				dataContext = value;
+				OnDataContextChanged();
+			}
+		}
 
 		public object FindName(string name)
 		{
@@ -130,9 +165,89 @@ namespace System.Windows
 			return names.TryGetValue(name, out found) ? found : null;
 		}
 
+		internal virtual IEnumerable<FrameworkElement> LogicalChildren
+		{
+			get { return Enumerable.Empty<FrameworkElement>(); }
+		}
+
 		internal virtual void AddChild(FrameworkElement child)
 		{
 			throw new InvalidOperationException(GetType().Name + " holds no child elements.");
 		}
+
+		// A property that a TwoWay binding reads back, such as TextBox.Text, calls this when it is
+		// set. A value that does not convert to the source property's type is dropped, as a
+		// Silverlight binding does without ValidatesOnExceptions.
+		protected void UpdateSource(string propertyName, object value)
+		{
+			Binding binding;
+			object context = DataContext;
+			if (updatingTarget || context == null || !bindings.TryGetValue(propertyName, out binding) || binding.Mode != BindingMode.TwoWay) { return; }
+			PropertyInfo sourceProperty = context.GetType().GetProperty(binding.Path);
+			object converted;
+			try
+			{
+				converted = Convert.ChangeType(value, sourceProperty.PropertyType, CultureInfo.InvariantCulture);
+			}
+			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+			{
+				return;
+			}
+			sourceProperty.SetValue(context, converted);
+		}
+
+		private void OnDataContextChanged()
+		{
+			if (bindings.Count > 0)
+			{
+				if (source != null) { source.PropertyChanged -= OnSourcePropertyChanged; }
+				source = DataContext as INotifyPropertyChanged;
+				if (source != null) { source.PropertyChanged += OnSourcePropertyChanged; }
+				foreach (string propertyName in bindings.Keys) { UpdateTarget(propertyName); }
+			}
+			foreach (FrameworkElement child in LogicalChildren.Where(child => child.dataContext == null))
+			{
+				child.OnDataContextChanged();
+			}
+		}
+
+		private void OnSourcePropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			foreach (KeyValuePair<string, Binding> pair in bindings.Where(pair => pair.Value.Path == e.PropertyName))
+			{
+				UpdateTarget(pair.Key);
+			}
+		}
+
+		private void UpdateTarget(string propertyName)
+		{
+			object context = DataContext;
+			if (context == null) { return; }
+			object value = context.GetType().GetProperty(bindings[propertyName].Path).GetValue(context);
+			PropertyInfo property = GetType().GetProperty(propertyName);
+			updatingTarget = true;
+			property.SetValue(this, property.PropertyType == typeof(string) ? Convert.ToString(value, CultureInfo.InvariantCulture) : value);
+			updatingTarget = false;
+		}
+	}
+}
+
+namespace System.Windows.Data
+{
+	public enum BindingMode
+	{
+		OneWay,
+		TwoWay,
+	}
+
+	public class Binding
+	{
+		public Binding(string path)
+		{
+			Path = path;
+		}
+
+		public string Path { get; set; }
+		public BindingMode Mode { get; set; }
 	}
 }

@@ -15,6 +15,11 @@ namespace System.Windows.Controls
 	{
 		public FrameworkElement Content { get; set; }
 
+		internal override IEnumerable<FrameworkElement> LogicalChildren
+		{
+			get { return new[] { Content }; }
+		}
+
 		internal override void AddChild(FrameworkElement child)
 		{
 			Content = child;
@@ -26,6 +31,11 @@ namespace System.Windows.Controls
 		public Orientation Orientation { get; set; }
 		public List<FrameworkElement> Children { get; } = new List<FrameworkElement>();
 
+		internal override IEnumerable<FrameworkElement> LogicalChildren
+		{
+			get { return Children; }
+		}
+
 		internal override void AddChild(FrameworkElement child)
 		{
 			Children.Add(child);
@@ -35,6 +45,7 @@ namespace System.Windows.Controls
 	public class Button : FrameworkElement
 	{
 		public object Content { get; set; }
+		public bool IsEnabled { get; set; } = true;
 
 		public event RoutedEventHandler Click;
 
@@ -52,6 +63,26 @@ namespace System.Windows.Controls
 			catch (Exception ex)
 			{
 				if (!Application.Current.RaiseUnhandledException(ex)) { throw; }
+			}
+		}
+	}
+
+	public class TextBlock : FrameworkElement
+	{
+		public string Text { get; set; }
+	}
+
+	public class TextBox : FrameworkElement
+	{
+		private string text;
+
+		public string Text
+		{
+			get { return text; }
+			set
+			{
+				text = value;
+				UpdateSource("Text", value);
 			}
 		}
 	}
