@@ -8,7 +8,7 @@ public class ChaoTests
 	[InlineData(0.4, -0.4, "Normal")]
 	[InlineData(-0.5, 0.5, "Swim")]
 	[InlineData(0.5, 0.4, "Fly")]
-	[InlineData(0.6, -0.6, "Run")]
+	[InlineData(0.3, -0.6, "Run")]
 	[InlineData(0.6, 0.6, "Power")]
 	public void ChildPredictsFirstEvolutionFromLeanings(decimal swimFly, decimal runPower, string type)
 	{
