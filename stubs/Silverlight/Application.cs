@@ -1,5 +1,6 @@
-// Stand-in for the Silverlight runtime (System.Windows and System.Windows.Data): only what ChaoEvolutionDemo, its generated
-// markup code and the host in example/ call. It is not Silverlight and renders nothing.
+// Stand-in for the Silverlight runtime (System.Windows and System.Windows.Data): only what
+// ChaoEvolutionDemo, its generated markup code and the host in example/ call. It is not
+// Silverlight and renders nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
