@@ -635,21 +635,20 @@ namespace ChaoEvolutionDemo
 			RunPower = 0;
 
 			SwimLevel = 1;
-			// The division is integer division before the cast, so the floor does nothing extra:
-			// 437 points become 43.
-			SwimPoints = (int)Math.Floor((double)(SwimPoints / 10));
+			// Integer division drops the remainder: 437 points become 43.
+			SwimPoints = SwimPoints / 10;
 			SwimBar = 0;
 
 			FlyLevel = 1;
-			FlyPoints = (int)Math.Floor((double)(FlyPoints / 10));
+			FlyPoints = FlyPoints / 10;
 			FlyBar = 0;
 
 			RunLevel = 1;
-			RunPoints = (int)Math.Floor((double)(RunPoints / 10));
+			RunPoints = RunPoints / 10;
 			RunBar = 0;
 
 			PowerLevel = 1;
-			PowerPoints = (int)Math.Floor((double)(PowerPoints / 10));
+			PowerPoints = PowerPoints / 10;
 			PowerBar = 0;
 		}
 
