@@ -896,9 +896,7 @@ namespace ChaoEvolutionDemo
 				return StatType.Fly;
 			}
 
-			// Reached only in spots the arms leave open, such as SwimFly 0.7 with RunPower -0.7,
-			// which fails Run because SwimFly is not <= 0.7 and fails Fly because RunPower is not
-			// > -0.7.
+			// Not reached: every point outside the Normal band meets one of the arms above.
 			return StatType.Random;
 		}
 
